@@ -254,13 +254,12 @@ public class MainMenu : MonoBehaviour
 	}
 
 	/// <summary>
-	/// This does the same as the Back key but also hides the main menu, so QuitGameNoButton only
-	/// fades the quit panel.
+	/// This does the same as the Back key: the quit panel fades in over the main menu, which stays, so
+	/// QuitGameNoButton only has to fade the quit panel out.
 	/// </summary>
 	public void QuitGameButton()
 	{	
 		quitgamepanel.GetComponent<TweenAlpha>().PlayForward();
-		mainmenupanel.GetComponent<TweenAlpha>().PlayReverse();
 	}
 
 	public void QuitGameYesButton()

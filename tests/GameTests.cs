@@ -98,20 +98,10 @@ public class MenuTests
 		menu.QuitGameNoButton ();
 		Scenes.Frames (1f);
 		Assert.Equal (0f, Alpha (menu.quitgamepanel));
+		Assert.Equal (1f, Alpha (menu.mainmenupanel));
 		Application.quitRequested = false;
 		menu.QuitGameYesButton ();
 		Assert.True (Application.quitRequested);
-	}
-
-	[Fact]
-	public void BackThenNoLeavesTheMainMenuShowing ()
-	{
-		Engine.Step (0.1f, KeyCode.Escape);
-		Scenes.Frames (1f);
-		menu.QuitGameNoButton ();
-		Scenes.Frames (1f);
-		Assert.Equal (0f, Alpha (menu.quitgamepanel));
-		Assert.Equal (1f, Alpha (menu.mainmenupanel));
 	}
 
 	[Theory]
