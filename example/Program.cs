@@ -8,8 +8,6 @@ using UnityEngine;
 
 public static class Program
 {
-	const BindingFlags own = BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly;
-
 	static MainMenu menu;
 	static Level level;
 
@@ -23,7 +21,7 @@ public static class Program
 		{
 			string command = line.Trim ();
 			string[] words = command.Split (' ', StringSplitOptions.RemoveEmptyEntries);
-			MethodInfo button = menu == null ? null : typeof (MainMenu).GetMethod (command, own);
+			MethodInfo button = menu == null ? null : typeof (MainMenu).GetMethod (command, Scenes.Wired);
 			float number = 0f;
 			bool numbered = words.Length == 2 && float.TryParse (words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out number);
 			KeyCode key = KeyCode.None;
@@ -72,7 +70,7 @@ public static class Program
 		if (menu != null)
 		{
 			string panels = "", locks = "", labels = "";
-			foreach (FieldInfo field in typeof (MainMenu).GetFields (own))
+			foreach (FieldInfo field in typeof (MainMenu).GetFields (Scenes.Wired))
 			{
 				object widget = field.GetValue (menu);
 				if (widget is UIPanel panel && panel.alpha > 0f)

@@ -7,6 +7,9 @@ using UnityEngine;
 /// </summary>
 public static class Scenes
 {
+	/// <summary>MainMenu's own public fields and methods: what the scene wires and its buttons call.</summary>
+	public const BindingFlags Wired = BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly;
+
 	/// <summary>Runs the given seconds of frames, 0.1 s each.</summary>
 	public static void Frames (float seconds)
 	{
@@ -21,7 +24,7 @@ public static class Scenes
 	public static MainMenu Menu ()
 	{
 		MainMenu menu = new GameObject ("MainMenu").AddComponent<MainMenu> ();
-		foreach (FieldInfo field in typeof (MainMenu).GetFields (BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
+		foreach (FieldInfo field in typeof (MainMenu).GetFields (Wired))
 		{
 			GameObject widget = new GameObject (field.Name);
 			field.SetValue (menu, widget.AddComponent (field.FieldType));
