@@ -29,7 +29,8 @@ public class MainBase : MonoBehaviour {
     {
         // Unloading counts only once the truck is at or below speed 2, so driving through at speed
         // does nothing.
-        if (col.gameObject.GetComponent<RCCCarControllerV2>().speed <= 2.0f)
+        RCCCarControllerV2 car = col.gameObject.GetComponent<RCCCarControllerV2>();
+        if (car != null && car.speed <= 2.0f)
         {
 			// Guards against counting the same stop twice while the truck keeps sitting in the
 			// trigger across frames.

@@ -180,6 +180,7 @@ public class LevelTests
 			PlayerPrefs.SetInt (key, key == cargo ? 1 : 0);
 		level.truck.speed = 2.5f;
 		level.mainBase.OnTriggerStay (truck);
+		level.mainBase.OnTriggerStay (new GameObject ("Wheel").AddComponent<Collider> ());
 		Assert.Equal (0, Missions.missionscounter);
 		Assert.False (level.mainBase.suppliestarpaal.activeSelf || MainBase.soldiers || level.mainBase.missilesCrate.activeSelf || level.mainBase.barrels.activeSelf);
 		level.truck.speed = 2f;
